@@ -1,0 +1,19 @@
+internal sealed class IntHolder
+{
+    /// <summary>
+    /// Reads zero until SetValue is first called; no synchronization.
+    /// </summary>
+    private int value;
+    public int GetValue()
+    {
+        IntHolder holder = this;
+        int result = holder.value;
+
+        return result;
+    }
+
+    public void SetValue(int newValue)
+    {
+        value = newValue;
+    }
+}
