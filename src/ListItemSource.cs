@@ -46,6 +46,11 @@ public sealed class ListItemSource
   { 1399906731, 1399855410 }, { 1399906748, 1399873808 }, { 1399906566, 1399906591 }
  };
 
+ /// <summary>
+ /// Pulse times in milliseconds; a telemetry slot's usPulseTime holds the index.
+ /// </summary>
+ private static readonly int[] PulseTimes = { 100, 200, 500, 1000, 2000 };
+
  private ResourceStrings resourceStrings = new ResourceStrings();
  public ListItemSource()
  {
@@ -107,6 +112,28 @@ public sealed class ListItemSource
          }
      }
      return items;
+ }
+
+ //动作列表
+ public IList<ListItem> GetActionItems(byte feature)
+ {
+  // Key 255 (no action) leads, followed by the type list for this feature.
+  List<ListItem> items = new List<ListItem>()
+  {
+   new ListItem(255.ToString(), ResourceStrings.Texts[StringDecoder.LookupString(1399861466)])
+  };
+  items.AddRange(GetItemsForType((ListKind)feature));
+  return items;
+ }
+ //脉冲时间
+ public IList<ListItem> GetPulseTimeItems()
+ {
+  IList<ListItem> items = new List<ListItem>();
+  for (int i = 0; i < PulseTimes.Length; i++)
+  {
+   items.Add(new ListItem(i.ToString(), PulseTimes[i] + " ms"));
+  }
+  return items;
  }
 
  public IList<ListItem> GetFilteredItems(ListKind kind, bool isResponse, bool includeOptional, bool includeLast)

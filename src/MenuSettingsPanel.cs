@@ -446,6 +446,10 @@ public sealed partial class MenuSettingsPanel : UserControl
 
         // 菜单信息模块
         deviceInfoCheck.Checked = this.menuData.menuPart5.ubDeviceInfoVisible;
+        if (isLoaded)
+        {
+            DeviceInfoCheck_CheckedChanged(deviceInfoCheck, null);
+        }
         batteryCheck.Checked = this.menuData.menuPart5.ubBatteryRemainVisible;
         localIdCheck.Checked = this.menuData.menuPart5.ubLocalIdVisible;
         localNameCheck.Checked = this.menuData.menuPart5.ubLocalNameVisible;
@@ -510,6 +514,10 @@ public sealed partial class MenuSettingsPanel : UserControl
 
         // 组呼
         groupContactCheck.Checked = this.menuData.menuPart11.ubGroupContactVisible;
+        if (isLoaded)
+        {
+            GroupContactCheck_CheckedChanged(groupContactCheck, null);
+        }
         newGroupContactCheck.Checked = this.menuData.menuPart11.ubNewGroupContactVisible;
 
         // The DMR "new contact" box and newContactCheck below both read ucContactAddVisible, so
@@ -662,5 +670,300 @@ public sealed partial class MenuSettingsPanel : UserControl
         // All phone entries and their label depend on the single Phone model flag.
         phoneLabel.Visible = phoneBookCheck.Visible = callNumberCheck.Visible = newPhoneContactCheck.Visible =
         allPhoneContactCheck.Visible = checkPhoneContactCheck.Visible = editPhoneContactCheck.Visible = deletePhoneContactCheck.Visible = modelFunction.MenuSetting.Phone;
+    }
+
+    /// <summary>
+    /// Enables the children of a parent box only while it is checked and enabled, so a box is
+    /// enabled only while every box above it is checked.
+    /// </summary>
+    static void EnableItems(CheckBox parent, params CheckBox[] items)
+    {
+        foreach (CheckBox item in items)
+        {
+            item.Enabled = parent.Checked && parent.Enabled;
+        }
+    }
+
+    void SettingVisibleCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(settingVisibleCheck, deviceSetCheck, channelSetCheck);
+        DeviceSetCheck_CheckedChanged(deviceSetCheck, e);
+        ChannelSetCheck_CheckedChanged(channelSetCheck, e);
+    }
+
+    void DeviceSetCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(deviceSetCheck, languageSetCheck, voiceSetCheck, ledCheck, backLightCheck, toneAlertCheck, keypadLockCheck,
+            extraSettingCheck, covertCheck, workAloneCheck, powerOnPwdCheck, powerOnUiCheck, powerLevelCheck, setLocalTimeCheck,
+            talkAroundCheck, squelchLevelCheck, voxCheck, upendCheck, backToBackCheck);
+        // The power-on password entry stays disabled while no password is set, as LoadMenu leaves it.
+        if (menuHelper.aaf(appContext.ekk().ucPowerOnPwd) == string.Empty)
+        {
+            powerOnPwdCheck.Enabled = false;
+        }
+    }
+
+    void ChannelSetCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(channelSetCheck, channelNameCheck, channelPowerCheck, totCheck, sendFreqCheck, recvFreqCheck, subaudioCheck,
+            colorCodeCheck, repeatSlotCheck, txContactCheck, rxGroupListCheck, scrambleCheck, signalTransitCheck);
+    }
+
+    void EncryptCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(encryptCheck, encryptSwitchCheck, encryptNewCheck, encryptKeyListCheck);
+    }
+
+    void DeviceInfoCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(deviceInfoCheck, localIdCheck, localNameCheck, hwVersionCheck, cpVersionCheck, localTimeCheck, batteryCheck,
+            uiVersionCheck, bluetoothInfoCheck);
+    }
+
+    void ScanCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(scanCheck, scanSwitchCheck, scanEditCheck);
+    }
+
+    void RoamCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(roamCheck, siteLockCheck, manualRoamCheck);
+    }
+
+    void CallLogCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(callLogCheck, callLogOutgoingCheck, callLogAnsweredCheck, callLogMissedCheck);
+    }
+
+    void FiveToneContactCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(fiveToneContactCheck, fiveToneContactListCheck, fiveToneCallCheck, fiveToneStunCheck, fiveToneKillCheck,
+            fiveToneActivateCheck, fiveToneMonitorCheck, fiveToneCallAlertCheck);
+    }
+
+    void AccessoryCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(accessoryCheck, gpsCheck, bluetoothCheck);
+        GpsCheck_CheckedChanged(gpsCheck, e);
+        BluetoothCheck_CheckedChanged(bluetoothCheck, e);
+    }
+
+    void GpsCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(gpsCheck, gpsSwitchCheck, gpsLocationCheck, gpsUploadCheck);
+    }
+
+    void BluetoothCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(bluetoothCheck, bluetoothModeCheck, bluetoothConnectCheck);
+    }
+
+    void ContactCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(contactCheck, newContactCheck, frequentContactCheck, dmrNewContactCheck, dmrFrequentContactCheck);
+    }
+
+    void GroupContactCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(groupContactCheck, newGroupContactCheck);
+    }
+
+    void ContactListCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(contactListCheck, privateContactCheck, groupCallContactCheck, allContactCheck, contactViewCheck, contactEditCheck,
+            contactDeleteCheck);
+    }
+
+    void ManualDialCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(manualDialCheck, privateDialCheck, groupDialCheck);
+    }
+
+    void ControlServiceCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(controlServiceCheck, deviceCheckCheck, callAlertCheck, remoteMonitorCheck, remoteKillCheck, remoteActivateCheck,
+            boardModeCheck);
+    }
+
+    void SmsCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(smsCheck, newSmsCheck, presetSmsCheck, inboxSmsCheck, outboxSmsCheck, draftsSmsCheck, sysInfoCheck);
+    }
+
+    void PhoneBookCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(phoneBookCheck, callNumberCheck, newPhoneContactCheck, allPhoneContactCheck, checkPhoneContactCheck,
+            editPhoneContactCheck, deletePhoneContactCheck);
+    }
+
+    void TwoToneContactCheck_CheckedChanged(object sender, EventArgs e)
+    {
+        EnableItems(twoToneContactCheck, twoToneContactListCheck);
+    }
+
+    /// <summary>
+    /// Every item box of every group: marks the panel as changed since the last save.
+    /// </summary>
+    void MenuItem_CheckedChanged(object sender, EventArgs e)
+    {
+        isChanged = true;
+    }
+
+    void menuTable_Click(object sender, EventArgs e)
+    {
+        this.titleLabel.Focus();
+    }
+
+    /// <summary>
+    /// Lets only digits and editing keys into the hold-time box.
+    /// </summary>
+    void holdTimeInput_KeyPress(object sender, KeyPressEventArgs e)
+    {
+        e.Handled = !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
+    }
+
+    /// <summary>
+    /// Writes every box and the hold time back into the menu record, the inverse of LoadMenu: bools
+    /// from Checked, byte flags as 1 or 0. Boxes that LoadMenu does not load have no field.
+    /// </summary>
+    void MenuSettingsPanel_Validated(object sender, EventArgs e)
+    {
+        menuData.usMenuHoldTime = (ushort)((NumericUpDown)holdTimeInput).Value;
+        menuData.ucSettingVisible = Flag(settingVisibleCheck);
+
+        menuData.menuPart1.ubDeviceSetVisible = deviceSetCheck.Checked;
+        menuData.menuPart1.ubLanguageSetVisible = languageSetCheck.Checked;
+        menuData.menuPart2.ubVoiceSetVisible = voiceSetCheck.Checked;
+        menuData.menuPart1.ubLedVisible = ledCheck.Checked;
+        menuData.menuPart1.ubBackLightVisible = backLightCheck.Checked;
+        menuData.menuPart1.ubToneAlertVisible = toneAlertCheck.Checked;
+        menuData.menuPart1.ubKeypadLockVisible = keypadLockCheck.Checked;
+        menuData.menuPart1.ubVoxLevelVisible = voxCheck.Checked;
+        menuData.menuPart1.ubBackToBackVisible = backToBackCheck.Checked;
+        menuData.menuPart2.ubUpendVisible = upendCheck.Checked;
+        menuData.menuPart2.ubCovertVisible = covertCheck.Checked;
+        menuData.menuPart2.ubWorkAloneVisible = workAloneCheck.Checked;
+        menuData.menuPart2.ubPowerOnPwdVisible = powerOnPwdCheck.Checked;
+        menuData.menuPart2.ubSetLocalTimeVisble = setLocalTimeCheck.Checked;
+        menuData.menuPart2.ubPowerOnUiVisible = powerOnUiCheck.Checked;
+
+        menuData.menuPart3.ubChannelSetVisible = channelSetCheck.Checked;
+        menuData.menuPart3.ubChannelNameVisible = channelNameCheck.Checked;
+        menuData.menuPart3.ubTOTVisible = totCheck.Checked;
+        menuData.menuPart3.ubPowerLevelVisible = powerLevelCheck.Checked;
+        menuData.menuPart3.ubSendFreVisible = sendFreqCheck.Checked;
+        menuData.menuPart3.ubRecvFreVisible = recvFreqCheck.Checked;
+        menuData.menuPart3.ubTalkAroundVisible = talkAroundCheck.Checked;
+        menuData.menuPart3.ubSquelchLevelVisible = squelchLevelCheck.Checked;
+
+        menuData.menuPart4.ubScrambleVisible = scrambleCheck.Checked;
+        menuData.menuPart4.ubSubaudioFreVisible = subaudioCheck.Checked;
+        menuData.menuPart4.ubColorCodeVisible = colorCodeCheck.Checked;
+        menuData.menuPart4.ubRepeatSlotVisible = repeatSlotCheck.Checked;
+        menuData.menuPart4.ubTxContactVisible = txContactCheck.Checked;
+        menuData.menuPart4.ubRxGroupListVisible = rxGroupListCheck.Checked;
+        menuData.menuPart4.ubSignalTransitVisible = signalTransitCheck.Checked;
+
+        menuData.menuPart5.ubDeviceInfoVisible = deviceInfoCheck.Checked;
+        menuData.menuPart5.ubBatteryRemainVisible = batteryCheck.Checked;
+        menuData.menuPart5.ubLocalIdVisible = localIdCheck.Checked;
+        menuData.menuPart5.ubLocalNameVisible = localNameCheck.Checked;
+        menuData.menuPart5.ubHwVersionVisible = hwVersionCheck.Checked;
+        menuData.menuPart5.ubCpVersionVisible = cpVersionCheck.Checked;
+        menuData.menuPart5.ubUiVersionVisible = uiVersionCheck.Checked;
+        menuData.menuPart5.ubLocalTimeVisible = localTimeCheck.Checked;
+        menuData.menuPart5.ubBluetoothInfoVisible = bluetoothInfoCheck.Checked;
+        menuData.ucZoneVisible = Flag(zoneCheck);
+
+        menuData.menuPart6.ubScanVisible = scanCheck.Checked;
+        menuData.menuPart6.ubScanSwitchVisible = scanSwitchCheck.Checked;
+        menuData.menuPart6.ubScanEditVisible = scanEditCheck.Checked;
+
+        menuData.menuPart7.ubRoamVisible = roamCheck.Checked;
+        menuData.menuPart7.ubSiteLockVisible = siteLockCheck.Checked;
+        menuData.menuPart7.ubManualSiteRoamVisible = manualRoamCheck.Checked;
+
+        menuData.ucAccessory = Flag(accessoryCheck);
+        menuData.menuPart8.ubGpsVisible = gpsCheck.Checked;
+        menuData.menuPart8.ubGpsSwitchVisible = gpsSwitchCheck.Checked;
+        menuData.menuPart8.ubGpsLocationVisible = gpsLocationCheck.Checked;
+        menuData.menuPart8.ubGpsUploadVisible = gpsUploadCheck.Checked;
+        menuData.menuPart21.ubBluetoothVisible = bluetoothCheck.Checked;
+        menuData.menuPart21.ubBluetoothModeVisible = bluetoothModeCheck.Checked;
+        menuData.menuPart21.ubBluetoothConnectVisible = bluetoothConnectCheck.Checked;
+
+        menuData.ucContactVisible = Flag(contactCheck);
+        menuData.ucContactListVisible = Flag(contactListCheck);
+        menuData.menuPart11.ubGroupContactVisible = groupContactCheck.Checked;
+        menuData.menuPart11.ubNewGroupContactVisible = newGroupContactCheck.Checked;
+        // Both "new contact" boxes load from ucContactAddVisible: the one that differs from the
+        // record carries the change, and both then show the saved value.
+        bool contactAdd = menuData.ucContactAddVisible == 1;
+        contactAdd = newContactCheck.Checked != contactAdd ? newContactCheck.Checked : dmrNewContactCheck.Checked;
+        menuData.ucContactAddVisible = (byte)(contactAdd ? 1 : 0);
+        newContactCheck.Checked = dmrNewContactCheck.Checked = contactAdd;
+        menuData.ucFrequentContactVisible = Flag(dmrFrequentContactCheck);
+
+        menuData.menuPart12.ubPrivateContactVisible = privateContactCheck.Checked;
+        menuData.menuPart12.ubGrpCallContactVisible = groupCallContactCheck.Checked;
+        menuData.menuPart12.ubAllContactVisible = allContactCheck.Checked;
+        menuData.menuPart12.ubContactViewVisible = contactViewCheck.Checked;
+        menuData.menuPart12.ubContactEditVisible = contactEditCheck.Checked;
+        menuData.menuPart12.ubContactDeleteVisible = contactDeleteCheck.Checked;
+
+        menuData.menuPart13.ubManualDialVisible = manualDialCheck.Checked;
+        menuData.menuPart13.ubPrivateDialVisible = privateDialCheck.Checked;
+        menuData.menuPart13.ubGroupDialVisible = groupDialCheck.Checked;
+
+        menuData.menuPart14.ubControlServiceVisible = controlServiceCheck.Checked;
+        menuData.menuPart14.ubDeviceCheckVisible = deviceCheckCheck.Checked;
+        menuData.menuPart14.ubCallAlertVisible = callAlertCheck.Checked;
+        menuData.menuPart14.ubRemoteMonitorVisible = remoteMonitorCheck.Checked;
+        menuData.menuPart14.ubRemoteKillVisible = remoteKillCheck.Checked;
+        menuData.menuPart14.ubRemoteActivateVisible = remoteActivateCheck.Checked;
+        menuData.menuPart14.ubBoardModeVisible = boardModeCheck.Checked;
+
+        menuData.menuPart15.ubSmsVisible = smsCheck.Checked;
+        menuData.menuPart15.ubNewSmsVisible = newSmsCheck.Checked;
+        menuData.menuPart15.ubPresetSmsVisible = presetSmsCheck.Checked;
+        menuData.menuPart15.ubInboxSmsVisible = inboxSmsCheck.Checked;
+        menuData.menuPart15.ubOutboxSmsVisible = outboxSmsCheck.Checked;
+        menuData.menuPart15.ubDraftsSmsVisible = draftsSmsCheck.Checked;
+        menuData.menuPart15.ubSysInfVisible = sysInfoCheck.Checked;
+
+        menuData.menuPart16.ubCallLogVisible = callLogCheck.Checked;
+        menuData.menuPart16.ubCallLogOutgoingVisible = callLogOutgoingCheck.Checked;
+        menuData.menuPart16.ubCallLogAnsweredVisible = callLogAnsweredCheck.Checked;
+        menuData.menuPart16.ubCallLogMissedVisible = callLogMissedCheck.Checked;
+
+        menuData.uc2ToneContactVisible = Flag(twoToneContactCheck);
+        menuData.menuPart17.ub2ToneContactListVisible = twoToneContactListCheck.Checked;
+        menuData.uc5ToneContactVisible = Flag(fiveToneContactCheck);
+        menuData.menuPart18.ub5ToneContactListVisible = fiveToneContactListCheck.Checked;
+        menuData.menuPart18.ub5ToneCallVisible = fiveToneCallCheck.Checked;
+        menuData.menuPart18.ub5ToneRemoteStunVisible = fiveToneStunCheck.Checked;
+        menuData.menuPart18.ub5ToneRemoteKillVisible = fiveToneKillCheck.Checked;
+        menuData.menuPart18.ub5ToneActivateVisible = fiveToneActivateCheck.Checked;
+        menuData.menuPart18.ub5ToneMonitorVisible = fiveToneMonitorCheck.Checked;
+        menuData.menuPart18.ub5ToneCallAlertVisible = fiveToneCallAlertCheck.Checked;
+
+        menuData.ubEncryptVisible = Flag(encryptCheck);
+        menuData.menuPart19.ubEncryptSwitchVisible = encryptSwitchCheck.Checked;
+        menuData.menuPart19.ubEncryptNewVisible = encryptNewCheck.Checked;
+        menuData.menuPart19.ubEncryptKeyListVisible = encryptKeyListCheck.Checked;
+
+        menuData.menuPart20.ubPhoneBookVisible = phoneBookCheck.Checked;
+        menuData.menuPart20.ubAllPhoneContactVisible = allPhoneContactCheck.Checked;
+        menuData.menuPart20.ubCheckContactVisible = checkPhoneContactCheck.Checked;
+        menuData.menuPart20.ubEditContactVisible = editPhoneContactCheck.Checked;
+        menuData.menuPart20.ubNewContactVisible = newPhoneContactCheck.Checked;
+        menuData.menuPart20.ubDeletContactVisible = deletePhoneContactCheck.Checked;
+        menuData.menuPart20.ubCallNumVisible = callNumberCheck.Checked;
+        isChanged = false;
+    }
+
+    static byte Flag(CheckBox box)
+    {
+        return (byte)(box.Checked ? 1 : 0);
     }
 }

@@ -104,7 +104,7 @@ public sealed partial class ModelSelectionControl : UserControl
 
 	public string GetSelectedFrequencyName()
 	{
-		return _regionListBox.SelectedItem as string;
+		return (_regionListBox.SelectedItem as FrequencyRange)?.Name;
 	}
 
 	public void SelectFrequency(string code)
@@ -390,9 +390,9 @@ public sealed partial class ModelSelectionControl : UserControl
 	string GetModifiedROMCode()
 	{
 		Model model = _modelListBox.SelectedItem as Model;
-		// The region item is read as a string here but as FrequencyRange in the region handler; a
-		// null from either cast makes this method return null.
-		string code = _regionListBox.SelectedItem as string;
+		// The region item is a FrequencyRange, as in the region handler; with no model or no region
+		// selected this method returns null.
+		string code = (_regionListBox.SelectedItem as FrequencyRange)?.Name;
 
 		if (model != null && code != null)
 		{

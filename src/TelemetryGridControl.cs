@@ -22,7 +22,7 @@ public sealed class TelemetryGridControl : UserControl
     private DataGridViewComboBoxColumn dgcbcTargetVio;
     private DataGridViewComboBoxColumn dgcbcQuickText;
     private ResourceStrings resourceStrings = new ResourceStrings();
-    private ComboSourceProvider comboSourceProvider = new ComboSourceProvider();
+    private ListItemSource listItemSource = new ListItemSource();
     private DM037_V2.Model.DBT_TELEMETRY telemetry = new DM037_V2.Model.DBT_TELEMETRY();
 
     //==============================================================================
@@ -156,12 +156,13 @@ public sealed class TelemetryGridControl : UserControl
             // dgcbcAction.
             dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbc1"] as DataGridViewComboBoxCell;
             // Combo values are held as decimal strings and parsed back to the byte and ushort
-            // fields.
+            // fields. A cleared note holds null and saves as empty; a pulse cell that shows "-"
+            // (the action has no pulse) saves as 0.
             dbt_telemetry_element.ucAction = (byte)int.Parse(dgcbCell.Value.ToString());
 
-            dbt_telemetry_element.strDescription = resourceStrings.aad(dgvTelemetry.Rows[intFeatures].Cells["dgtbcNote"].Value.ToString(), 34);
+            dbt_telemetry_element.strDescription = resourceStrings.aad(Convert.ToString(dgvTelemetry.Rows[intFeatures].Cells["dgtbcNote"].Value), 34);
             dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
-            dbt_telemetry_element.usPulseTime = Convert.ToUInt16(dgcbCell.Value.ToString());
+            dbt_telemetry_element.usPulseTime = dgcbCell.Value.ToString() == "-" ? (ushort)0 : Convert.ToUInt16(dgcbCell.Value.ToString());
             dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
             dbt_telemetry_element.usDigitalCall = Convert.ToUInt16(dgcbCell.Value.ToString());
             dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcTargetVio"] as DataGridViewComboBoxCell;
@@ -211,7 +212,7 @@ public sealed class TelemetryGridControl : UserControl
         dgcb6_1.DisplayMember = VDataMessage.Text;
         dgcb6_1.ValueMember = VDataMessage.Value;
         // The feature number passed here is the same one that SaveTelemetry writes as ucFeature.
-        dgcb6_1.DataSource = comboSourceProvider.csu(Convert.ToByte(intIdx + 1));
+        dgcb6_1.DataSource = listItemSource.GetActionItems(Convert.ToByte(intIdx + 1));
     }
     //==============================================================================
     /// <summary>
@@ -223,7 +224,7 @@ public sealed class TelemetryGridControl : UserControl
         DataGridViewComboBoxCell dgcb6_2 = dgvTelemetry.Rows[intIdx].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
         dgcb6_2.DisplayMember = VDataMessage.Text;
         dgcb6_2.ValueMember = VDataMessage.Value;
-        dgcb6_2.DataSource = comboSourceProvider.csu();
+        dgcb6_2.DataSource = listItemSource.GetPulseTimeItems();
     }
     //==============================================================================
     /// <summary>
@@ -235,7 +236,7 @@ public sealed class TelemetryGridControl : UserControl
         DataGridViewComboBoxCell dgcb6_3 = dgvTelemetry.Rows[intIdx].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
         dgcb6_3.DisplayMember = VDataMessage.Text;
         dgcb6_3.ValueMember = VDataMessage.Value;
-        dgcb6_3.DataSource = comboSourceProvider.csu(((MainForm)this.ParentForm).si);
+        dgcb6_3.DataSource = listItemSource.GetContactItems(((MainForm)this.ParentForm).si);
     }
     //==============================================================================
     /// <summary>
@@ -247,7 +248,7 @@ public sealed class TelemetryGridControl : UserControl
         DataGridViewComboBoxCell dgcb6_4 = dgvTelemetry.Rows[intIdx].Cells["dgcbcTargetVio"] as DataGridViewComboBoxCell;
         dgcb6_4.DisplayMember = VDataMessage.Text;
         dgcb6_4.ValueMember = VDataMessage.Value;
-        dgcb6_4.DataSource = comboSourceProvider.csv();
+        dgcb6_4.DataSource = listItemSource.GetDefaultItems();
     }
     //==============================================================================
     /// <summary>
@@ -259,7 +260,7 @@ public sealed class TelemetryGridControl : UserControl
         DataGridViewComboBoxCell dgcb6_5 = dgvTelemetry.Rows[intIdx].Cells["dgcbcQuickText"] as DataGridViewComboBoxCell;
         dgcb6_5.DisplayMember = VDataMessage.Text;
         dgcb6_5.ValueMember = VDataMessage.Value;
-        dgcb6_5.DataSource = comboSourceProvider.csv(((MainForm)this.ParentForm).si);
+        dgcb6_5.DataSource = listItemSource.GetPresetSmsItems(((MainForm)this.ParentForm).si);
     }
     //==============================================================================
     private void dgvTelemetry_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)

@@ -1,0 +1,56 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// The program's window: the model selection above two tabs, the menu settings and the telemetry
+/// grid. All three work on the one AppContext, si.
+/// </summary>
+public sealed class MainForm : Form
+{
+    public AppContext si = new AppContext();
+    ModelSelectionControl modelSelection = new ModelSelectionControl();
+    TabPage menuPage = new TabPage("Menu");
+    TabPage telemetryPage = new TabPage("Telemetry");
+    MenuSettingsPanel menuPanel;
+
+    public MainForm()
+    {
+        TabControl tabs = new TabControl();
+        tabs.Dock = DockStyle.Fill;
+        tabs.TabPages.Add(menuPage);
+        tabs.TabPages.Add(telemetryPage);
+        TelemetryGridControl telemetryGrid = new TelemetryGridControl(si.GetTelemetry());
+        telemetryGrid.Dock = DockStyle.Fill;
+        telemetryPage.Controls.Add(telemetryGrid);
+        modelSelection.Dock = DockStyle.Top;
+        Controls.Add(tabs);
+        Controls.Add(modelSelection);
+        Text = "Radio settings";
+        Size = new Size(1000, 800);
+        modelSelection.AddOptionFunctionChangedHandler(ModelSelection_OptionFunctionChanged);
+        ShowMenuPanel();
+    }
+
+    /// <summary>
+    /// A new model is chosen: si takes it with its option functions, and the menu panel follows it.
+    /// </summary>
+    void ModelSelection_OptionFunctionChanged(bool optionFunction)
+    {
+        si.SetModel(modelSelection.GetSelectedModel(), modelSelection.GetOptionalFunction());
+        ShowMenuPanel();
+    }
+
+    /// <summary>
+    /// Builds the menu panel again on si's menu record, so that the edits already made stay.
+    /// </summary>
+    void ShowMenuPanel()
+    {
+        if (menuPanel != null)
+        {
+            menuPanel.Dispose();
+        }
+        menuPanel = new MenuSettingsPanel(si, si.GetMenu());
+        menuPanel.Dock = DockStyle.Fill;
+        menuPage.Controls.Add(menuPanel);
+    }
+}
