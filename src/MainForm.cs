@@ -19,6 +19,7 @@ public sealed class MainForm : Form
         tabs.Dock = DockStyle.Fill;
         tabs.TabPages.Add(menuPage);
         tabs.TabPages.Add(telemetryPage);
+        menuPage.AutoScroll = true;
         TelemetryGridControl telemetryGrid = new TelemetryGridControl(si.GetTelemetry());
         telemetryGrid.Dock = DockStyle.Fill;
         telemetryPage.Controls.Add(telemetryGrid);
@@ -50,7 +51,6 @@ public sealed class MainForm : Form
             menuPanel.Dispose();
         }
         menuPanel = new MenuSettingsPanel(si, si.GetMenu());
-        menuPanel.Dock = DockStyle.Fill;
         menuPage.Controls.Add(menuPanel);
     }
 }
