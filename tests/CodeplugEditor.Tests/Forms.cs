@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -20,11 +21,15 @@ static class Forms
     }
 
     /// <summary>
-    /// The program's main form, shown, with its events handled.
+    /// The program's main form, shown, with its events handled; setup fills its settings first.
     /// </summary>
-    public static MainForm ShowMainForm()
+    public static MainForm ShowMainForm(Action<AppContext> setup = null)
     {
         MainForm form = new MainForm();
+        if (setup != null)
+        {
+            setup(form.si);
+        }
         form.Show();
         Application.DoEvents();
         return form;
