@@ -172,8 +172,8 @@ public sealed partial class ModelSelectionControl : UserControl
 	}
 
 	/// <summary>
-	/// Any exception while loading leaves the control partly set up with no report; the empty catch
-	/// swallows it.
+	/// Any exception while loading leaves the control partly set up; its message is shown to the
+	/// user.
 	/// </summary>
 	void ControlBox_Load(object sender, EventArgs e)
 	{
@@ -207,8 +207,9 @@ public sealed partial class ModelSelectionControl : UserControl
 			// until the "none" entry is chosen.
 			ChooseOptionFunction(false);
 		}
-		catch
+		catch (Exception ex)
 		{
+			MessageBox.Show(ex.Message);
 		}
 	}
 

@@ -352,6 +352,9 @@ public sealed class TelemetryGridControl : UserControl
             dgvTelemetry.Rows[idx].Cells["dgcbcQuickText"].Style.BackColor = System.Drawing.Color.Gray;
             return;
         }
+        // Any other action clears the grey that action 255 left.
+        dgvTelemetry.Rows[idx].Cells["dgcbcTargetVio"].Style.BackColor = System.Drawing.Color.Empty;
+        dgvTelemetry.Rows[idx].Cells["dgcbcQuickText"].Style.BackColor = System.Drawing.Color.Empty;
 
         // In this group only the first action keeps pulse time editable. Digital call, target and
         // quick text are forced to placeholders and locked.
