@@ -18,7 +18,7 @@ public sealed class AppContext
     /// <summary>
     /// The selected model.
     /// </summary>
-    public Model ekf()
+    public Model GetModel()
     {
         return model;
     }
@@ -26,7 +26,7 @@ public sealed class AppContext
     /// <summary>
     /// The chosen option functions; null when the model has none.
     /// </summary>
-    public OptionalFunction ekg()
+    public OptionalFunction GetOptionalFunction()
     {
         return optionalFunction;
     }
@@ -34,7 +34,7 @@ public sealed class AppContext
     /// <summary>
     /// The general settings.
     /// </summary>
-    public DBT_GENERAL_SET ekk()
+    public DBT_GENERAL_SET GetGeneralSet()
     {
         return generalSet;
     }
@@ -42,7 +42,7 @@ public sealed class AppContext
     /// <summary>
     /// Takes the telemetry record.
     /// </summary>
-    public void sf(DBT_TELEMETRY value)
+    public void SetTelemetry(DBT_TELEMETRY value)
     {
         telemetry = value;
     }

@@ -3,11 +3,11 @@ using System.Windows.Forms;
 
 /// <summary>
 /// The program's window: the model selection above two tabs, the menu settings and the telemetry
-/// grid. All three work on the one AppContext, si.
+/// grid. All three work on the one AppContext, Context.
 /// </summary>
 public sealed class MainForm : Form
 {
-    public AppContext si = new AppContext();
+    public AppContext Context = new AppContext();
     ModelSelectionControl modelSelection = new ModelSelectionControl();
     TabPage menuPage = new TabPage("Menu");
     TabPage telemetryPage = new TabPage("Telemetry");
@@ -20,7 +20,7 @@ public sealed class MainForm : Form
         tabs.TabPages.Add(menuPage);
         tabs.TabPages.Add(telemetryPage);
         menuPage.AutoScroll = true;
-        TelemetryGridControl telemetryGrid = new TelemetryGridControl(si.GetTelemetry());
+        TelemetryGridControl telemetryGrid = new TelemetryGridControl(Context.GetTelemetry());
         telemetryGrid.Dock = DockStyle.Fill;
         telemetryPage.Controls.Add(telemetryGrid);
         modelSelection.Dock = DockStyle.Top;
@@ -33,16 +33,17 @@ public sealed class MainForm : Form
     }
 
     /// <summary>
-    /// A new model is chosen: si takes it with its option functions, and the menu panel follows it.
+    /// A new model is chosen: Context takes it with its option functions, and the menu panel
+    /// follows it.
     /// </summary>
     void ModelSelection_OptionFunctionChanged(bool optionFunction)
     {
-        si.SetModel(modelSelection.GetSelectedModel(), modelSelection.GetOptionalFunction());
+        Context.SetModel(modelSelection.GetSelectedModel(), modelSelection.GetOptionalFunction());
         ShowMenuPanel();
     }
 
     /// <summary>
-    /// Builds the menu panel again on si's menu record, so that the edits already made stay.
+    /// Builds the menu panel again on Context's menu record, so that the edits already made stay.
     /// </summary>
     void ShowMenuPanel()
     {
@@ -50,7 +51,7 @@ public sealed class MainForm : Form
         {
             menuPanel.Dispose();
         }
-        menuPanel = new MenuSettingsPanel(si, si.GetMenu());
+        menuPanel = new MenuSettingsPanel(Context, Context.GetMenu());
         menuPage.Controls.Add(menuPanel);
     }
 }

@@ -177,7 +177,7 @@ public sealed class TelemetryGridControl : UserControl
             telemetry.Telemetrys[intFeatures] = dbt_telemetry_element;
         }
 
-        ((MainForm)this.ParentForm).si.sf(telemetry);
+        ((MainForm)this.ParentForm).Context.SetTelemetry(telemetry);
     }
     //==============================================================================
     /// <summary>
@@ -236,7 +236,7 @@ public sealed class TelemetryGridControl : UserControl
         DataGridViewComboBoxCell dgcb6_3 = dgvTelemetry.Rows[intIdx].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
         dgcb6_3.DisplayMember = VDataMessage.Text;
         dgcb6_3.ValueMember = VDataMessage.Value;
-        dgcb6_3.DataSource = listItemSource.GetContactItems(((MainForm)this.ParentForm).si);
+        dgcb6_3.DataSource = listItemSource.GetContactItems(((MainForm)this.ParentForm).Context);
     }
     //==============================================================================
     /// <summary>
@@ -260,7 +260,7 @@ public sealed class TelemetryGridControl : UserControl
         DataGridViewComboBoxCell dgcb6_5 = dgvTelemetry.Rows[intIdx].Cells["dgcbcQuickText"] as DataGridViewComboBoxCell;
         dgcb6_5.DisplayMember = VDataMessage.Text;
         dgcb6_5.ValueMember = VDataMessage.Value;
-        dgcb6_5.DataSource = listItemSource.GetPresetSmsItems(((MainForm)this.ParentForm).si);
+        dgcb6_5.DataSource = listItemSource.GetPresetSmsItems(((MainForm)this.ParentForm).Context);
     }
     //==============================================================================
     private void dgvTelemetry_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)

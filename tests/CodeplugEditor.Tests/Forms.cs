@@ -28,7 +28,7 @@ static class Forms
         MainForm form = new MainForm();
         if (setup != null)
         {
-            setup(form.si);
+            setup(form.Context);
         }
         form.Show();
         Application.DoEvents();

@@ -60,7 +60,7 @@ public class MenuSettingsPanelTests
             Assert.False(Box(form, "bluetoothCheck").Visible);
 
             ResourceStrings strings = new ResourceStrings();
-            form.si.SetModel(strings.emw()[1], null);
+            form.Context.SetModel(strings.emw()[1], null);
             Forms.Call(form, "ShowMenuPanel");
             Application.DoEvents();
             Assert.True(Box(form, "voiceSetCheck").Visible);
@@ -69,7 +69,7 @@ public class MenuSettingsPanelTests
             Assert.True(Box(form, "bluetoothInfoCheck").Visible);
             Assert.False(Box(form, "gpsCheck").Visible);
 
-            form.si.SetModel(strings.emw()[2], new OptionalFunctionCatalog().csq(1));
+            form.Context.SetModel(strings.emw()[2], new OptionalFunctionCatalog().csq(1));
             Forms.Call(form, "ShowMenuPanel");
             Application.DoEvents();
             Assert.True(Box(form, "accessoryCheck").Visible);
@@ -120,7 +120,7 @@ public class MenuSettingsPanelTests
         Action<AppContext> withPassword = settings =>
         {
             LoadSample(settings);
-            Encoding.ASCII.GetBytes("1234").CopyTo(settings.ekk().ucPowerOnPwd, 0);
+            Encoding.ASCII.GetBytes("1234").CopyTo(settings.GetGeneralSet().ucPowerOnPwd, 0);
         };
         using (MainForm form = Forms.ShowMainForm(withPassword))
         {
@@ -143,7 +143,7 @@ public class MenuSettingsPanelTests
 
             Forms.Call(Panel(form), "OnValidated", EventArgs.Empty);
 
-            DBT_MENU menu = form.si.GetMenu();
+            DBT_MENU menu = form.Context.GetMenu();
             Assert.Equal(20, menu.usMenuHoldTime);
             Assert.False(menu.menuPart1.ubLedVisible);
             Assert.Equal(0, menu.ucZoneVisible);

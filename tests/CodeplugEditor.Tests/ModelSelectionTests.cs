@@ -53,7 +53,7 @@ public class ModelSelectionTests
 
             Assert.Same(model, selector.GetSelectedModel());
             Assert.False(Forms.Field<ComboBox>(selector, "_modelListBox").Enabled);
-            Assert.Same(model, form.si.ekf());
+            Assert.Same(model, form.Context.GetModel());
         }
     }
 

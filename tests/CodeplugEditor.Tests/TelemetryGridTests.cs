@@ -110,13 +110,13 @@ public class TelemetryGridTests
 
             Forms.Call(grid, "OnValidated", EventArgs.Empty);
 
-            DBT_TELEMETRY_ELEMENT saved = form.si.GetTelemetry().Telemetrys[2];
+            DBT_TELEMETRY_ELEMENT saved = form.Context.GetTelemetry().Telemetrys[2];
             Assert.Equal(3, saved.ucFeature);
             Assert.Equal(0, saved.ucAction);
             Assert.Equal("新備註", new ResourceStrings().aad(saved.strDescription));
             Assert.Equal(3, saved.usPulseTime);
             Assert.Equal(4, saved.ucTargetVio);
-            Assert.Equal(255, form.si.GetTelemetry().Telemetrys[0].ucAction);
+            Assert.Equal(255, form.Context.GetTelemetry().Telemetrys[0].ucAction);
         }
     }
 
@@ -132,9 +132,9 @@ public class TelemetryGridTests
 
             Forms.Call(grid, "OnValidated", EventArgs.Empty);
 
-            Assert.Equal(string.Empty, new ResourceStrings().aad(form.si.GetTelemetry().Telemetrys[2].strDescription));
-            Assert.Equal(1, form.si.GetTelemetry().Telemetrys[5].ucAction);
-            Assert.Equal(0, form.si.GetTelemetry().Telemetrys[5].usPulseTime);
+            Assert.Equal(string.Empty, new ResourceStrings().aad(form.Context.GetTelemetry().Telemetrys[2].strDescription));
+            Assert.Equal(1, form.Context.GetTelemetry().Telemetrys[5].ucAction);
+            Assert.Equal(0, form.Context.GetTelemetry().Telemetrys[5].usPulseTime);
         }
     }
 }
