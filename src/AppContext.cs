@@ -6,7 +6,7 @@ using DM037_V2.Model;
 /// </summary>
 public sealed class AppContext
 {
-    Model model = new ResourceStrings().emw()[0];
+    Model model = new ResourceStrings().GetModels()[0];
     OptionalFunction optionalFunction;
     DBT_MENU menu = new DBT_MENU();
     DBT_TELEMETRY telemetry = new DBT_TELEMETRY();

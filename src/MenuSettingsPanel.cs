@@ -183,8 +183,8 @@ public sealed partial class MenuSettingsPanel : UserControl
 
         // These two flags decide whether the GPS and Bluetooth groups, and the accessory group
         // that holds them, are shown at all.
-        gpsEnabled = menuHelper.emy(appContext.GetModel(), appContext.GetOptionalFunction());
-        bluetoothEnabled = menuHelper.aad(appContext.GetModel(), modelFunction.MenuSetting.Bluetooth, appContext.GetOptionalFunction());
+        gpsEnabled = menuHelper.HasGps(appContext.GetModel(), appContext.GetOptionalFunction());
+        bluetoothEnabled = menuHelper.HasBluetooth(appContext.GetModel(), modelFunction.MenuSetting.Bluetooth, appContext.GetOptionalFunction());
 
         // Must run after modelFunction, gpsEnabled and bluetoothEnabled are set, because it reads
         // all three.
@@ -413,7 +413,7 @@ public sealed partial class MenuSettingsPanel : UserControl
         // the panel sits on a MainForm; with no parent form, or a different one, it throws. When
         // the password reads as empty, the entry is forced off and locked, because there is no
         // password to ask for.
-        if (menuHelper.aaf(((MainForm)this.ParentForm).Context.GetGeneralSet().ucPowerOnPwd) == string.Empty)
+        if (menuHelper.GetPasswordText(((MainForm)this.ParentForm).Context.GetGeneralSet().ucPowerOnPwd) == string.Empty)
         {
             powerOnPwdCheck.Checked = false;
             powerOnPwdCheck.Enabled = false;
@@ -697,7 +697,7 @@ public sealed partial class MenuSettingsPanel : UserControl
             extraSettingCheck, covertCheck, workAloneCheck, powerOnPwdCheck, powerOnUiCheck, powerLevelCheck, setLocalTimeCheck,
             talkAroundCheck, squelchLevelCheck, voxCheck, upendCheck, backToBackCheck);
         // The power-on password entry stays disabled while no password is set, as LoadMenu leaves it.
-        if (menuHelper.aaf(appContext.GetGeneralSet().ucPowerOnPwd) == string.Empty)
+        if (menuHelper.GetPasswordText(appContext.GetGeneralSet().ucPowerOnPwd) == string.Empty)
         {
             powerOnPwdCheck.Enabled = false;
         }

@@ -137,7 +137,7 @@ public sealed partial class ModelSelectionControl : UserControl
 				option = GetLocaleType();
 			}
 
-			return _optionalFunctionCatalog.csq(option);
+			return _optionalFunctionCatalog.GetByCode(option);
 		}
 
 		return null;
@@ -193,7 +193,7 @@ public sealed partial class ModelSelectionControl : UserControl
 
 			_modelListBox.DisplayMember = StringDecoder.LookupString(1399862502);
 
-			_modelListBox.DataSource = _resources.emw();
+			_modelListBox.DataSource = _resources.GetModels();
 
 			_modelListBox.SelectedIndex = 0;
 
@@ -219,7 +219,7 @@ public sealed partial class ModelSelectionControl : UserControl
 	/// </summary>
 	List<Model> GetModelsByProductName(string productName)
 	{
-		foreach (Model model in _resources.emw())
+		foreach (Model model in _resources.GetModels())
 		{
 			if (productName.Equals(model.ProductName))
 			{
@@ -242,7 +242,7 @@ public sealed partial class ModelSelectionControl : UserControl
 		{
 			_selectedModel = model;
 
-			_regionListBox.DataSource = _resources.emx();
+			_regionListBox.DataSource = _resources.GetFrequencyRanges();
 
 			// Rebinding the region list can leave nothing selected; index 0 is forced before
 			// listeners are told the region.
@@ -258,10 +258,10 @@ public sealed partial class ModelSelectionControl : UserControl
 
 				List<KeyValuePair<int, string>> dataSource = new List<KeyValuePair<int, string>>();
 
-				int optionCount = OptionalFunctionCatalog.csp.Count;
+				int optionCount = OptionalFunctionCatalog.Presets.Count;
 				for (int i = 0; i < optionCount; i++)
 				{
-					var optionFunction = OptionalFunctionCatalog.csp[i];
+					var optionFunction = OptionalFunctionCatalog.Presets[i];
 
 					dataSource.Add(new KeyValuePair<int, string>(optionFunction.CodeNumber, optionFunction.Description));
 				}
@@ -328,7 +328,7 @@ public sealed partial class ModelSelectionControl : UserControl
 		int value = (int)_funcList.SelectedValue;
 
 		bool hasNoneFunction = true;
-		foreach (OptionalFunction item in OptionalFunctionCatalog.csp)
+		foreach (OptionalFunction item in OptionalFunctionCatalog.Presets)
 		{
 			if (value == item.CodeNumber)
 			{

@@ -54,7 +54,7 @@ public sealed class ResourceStrings
     /// <summary>
     /// The model catalog.
     /// </summary>
-    public List<Model> emw()
+    public List<Model> GetModels()
     {
         return Models;
     }
@@ -62,7 +62,7 @@ public sealed class ResourceStrings
     /// <summary>
     /// The frequency regions.
     /// </summary>
-    public List<FrequencyRange> emx()
+    public List<FrequencyRange> GetFrequencyRanges()
     {
         return Regions;
     }
@@ -70,7 +70,7 @@ public sealed class ResourceStrings
     /// <summary>
     /// Is GPS present: only a model with option functions has it, when the chosen option holds it.
     /// </summary>
-    public bool emy(Model model, OptionalFunction option)
+    public bool HasGps(Model model, OptionalFunction option)
     {
         return model.HasOptionFunction && option != null && option.GPSFunction;
     }
@@ -79,23 +79,15 @@ public sealed class ResourceStrings
     /// Is Bluetooth present: the model's menu offers it and, on a model with option functions, the
     /// chosen option holds it.
     /// </summary>
-    public bool aad(Model model, bool bluetoothMenuFlag, OptionalFunction option)
+    public bool HasBluetooth(Model model, bool bluetoothMenuFlag, OptionalFunction option)
     {
         return bluetoothMenuFlag && (!model.HasOptionFunction || (option != null && option.BluetoothFunction));
     }
 
     /// <summary>
-    /// The text of a UTF-16 field such as a telemetry note, up to its first null character.
-    /// </summary>
-    public string aad(byte[] field)
-    {
-        return TextOf(field, Encoding.Unicode);
-    }
-
-    /// <summary>
     /// The UTF-16 bytes of a text in a field of the given length: cut to the field, padded with nulls.
     /// </summary>
-    public byte[] aad(string text, int length)
+    public byte[] ToUnicodeField(string text, int length)
     {
         byte[] field = new byte[length];
         byte[] bytes = Encoding.Unicode.GetBytes(text);
@@ -106,13 +98,14 @@ public sealed class ResourceStrings
     /// <summary>
     /// The power-on password as text; string.Empty when none is set.
     /// </summary>
-    public string aaf(byte[] password)
+    public string GetPasswordText(byte[] password)
     {
         return TextOf(password, Encoding.ASCII);
     }
 
     /// <summary>
-    /// A contact's name as text.
+    /// The text of a UTF-16 field such as a contact's name or a telemetry note, up to its first
+    /// null character.
     /// </summary>
     public string FilterText(byte[] name)
     {

@@ -97,7 +97,7 @@ public sealed class TelemetryGridControl : UserControl
         ApplyActionState(dbt_telemetry_element.ucAction.ToString(), int_idx);
 
         //備註
-        dgvTelemetry.Rows[int_idx].Cells["dgtbcNote"].Value = resourceStrings.aad(dbt_telemetry_element.strDescription);
+        dgvTelemetry.Rows[int_idx].Cells["dgtbcNote"].Value = resourceStrings.FilterText(dbt_telemetry_element.strDescription);
         //usPulseTime
         DataGridViewComboBoxCell dgcb6_2 = dgvTelemetry.Rows[int_idx].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
         // Every value is written as a string because the combo value members are matched as text.
@@ -160,7 +160,7 @@ public sealed class TelemetryGridControl : UserControl
             // (the action has no pulse) saves as 0.
             dbt_telemetry_element.ucAction = (byte)int.Parse(dgcbCell.Value.ToString());
 
-            dbt_telemetry_element.strDescription = resourceStrings.aad(Convert.ToString(dgvTelemetry.Rows[intFeatures].Cells["dgtbcNote"].Value), 34);
+            dbt_telemetry_element.strDescription = resourceStrings.ToUnicodeField(Convert.ToString(dgvTelemetry.Rows[intFeatures].Cells["dgtbcNote"].Value), 34);
             dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
             dbt_telemetry_element.usPulseTime = dgcbCell.Value.ToString() == "-" ? (ushort)0 : Convert.ToUInt16(dgcbCell.Value.ToString());
             dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;

@@ -1,7 +1,8 @@
 namespace DM037_V2.Model
 {
     /// <summary>
-    /// A radio model of the catalog (ResourceStrings.emw). The lists show it by its product name.
+    /// A radio model of the catalog (ResourceStrings.GetModels). The lists show it by its product
+    /// name.
     /// </summary>
     public class Model
     {
@@ -34,7 +35,8 @@ namespace DM037_V2.Model
     }
 
     /// <summary>
-    /// A frequency region of the catalog (ResourceStrings.emx), shown and found by its name.
+    /// A frequency region of the catalog (ResourceStrings.GetFrequencyRanges), shown and found by
+    /// its name.
     /// </summary>
     public class FrequencyRange
     {

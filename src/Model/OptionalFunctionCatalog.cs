@@ -8,7 +8,7 @@ namespace DM037_V2.Model
     /// </summary>
     public class OptionalFunctionCatalog
     {
-        public static readonly List<OptionalFunction> csp = new List<OptionalFunction>
+        public static readonly List<OptionalFunction> Presets = new List<OptionalFunction>
         {
             new OptionalFunction { CodeNumber = 65, Description = "GPS", GPSFunction = true },
             new OptionalFunction { CodeNumber = 66, Description = "Bluetooth", BluetoothFunction = true },
@@ -18,9 +18,9 @@ namespace DM037_V2.Model
         /// <summary>
         /// The preset with this code; any other code is read as combined feature bits.
         /// </summary>
-        public OptionalFunction csq(int code)
+        public OptionalFunction GetByCode(int code)
         {
-            foreach (OptionalFunction preset in csp)
+            foreach (OptionalFunction preset in Presets)
             {
                 if (preset.CodeNumber == code)
                 {

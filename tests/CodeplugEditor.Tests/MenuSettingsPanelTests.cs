@@ -60,7 +60,7 @@ public class MenuSettingsPanelTests
             Assert.False(Box(form, "bluetoothCheck").Visible);
 
             ResourceStrings strings = new ResourceStrings();
-            form.Context.SetModel(strings.emw()[1], null);
+            form.Context.SetModel(strings.GetModels()[1], null);
             Forms.Call(form, "ShowMenuPanel");
             Application.DoEvents();
             Assert.True(Box(form, "voiceSetCheck").Visible);
@@ -69,7 +69,7 @@ public class MenuSettingsPanelTests
             Assert.True(Box(form, "bluetoothInfoCheck").Visible);
             Assert.False(Box(form, "gpsCheck").Visible);
 
-            form.Context.SetModel(strings.emw()[2], new OptionalFunctionCatalog().csq(1));
+            form.Context.SetModel(strings.GetModels()[2], new OptionalFunctionCatalog().GetByCode(1));
             Forms.Call(form, "ShowMenuPanel");
             Application.DoEvents();
             Assert.True(Box(form, "accessoryCheck").Visible);

@@ -47,7 +47,7 @@ public class ModelSelectionTests
         using (MainForm form = Forms.ShowMainForm())
         {
             ModelSelectionControl selector = Selector(form);
-            Model model = new ResourceStrings().emw()[1];
+            Model model = new ResourceStrings().GetModels()[1];
 
             selector.SelectModel(model);
 
@@ -113,9 +113,9 @@ public class ModelSelectionTests
     public void CatalogGivesAPresetByCodeAndOtherCodesAsFeatureBits()
     {
         OptionalFunctionCatalog catalog = new OptionalFunctionCatalog();
-        Assert.Same(OptionalFunctionCatalog.csp[0], catalog.csq(OptionalFunctionCatalog.csp[0].CodeNumber));
+        Assert.Same(OptionalFunctionCatalog.Presets[0], catalog.GetByCode(OptionalFunctionCatalog.Presets[0].CodeNumber));
 
-        OptionalFunction bits = catalog.csq(6);
+        OptionalFunction bits = catalog.GetByCode(6);
         Assert.False(bits.GPSFunction);
         Assert.True(bits.BluetoothFunction);
         Assert.True(bits.MPowerFunction);
@@ -125,19 +125,19 @@ public class ModelSelectionTests
     public void GpsAndBluetoothArePresentAsTheModelAndItsOptionSay()
     {
         ResourceStrings strings = new ResourceStrings();
-        Model plain = strings.emw()[1];
-        Model withOptions = strings.emw()[2];
-        OptionalFunction gps = new OptionalFunctionCatalog().csq(1);
-        OptionalFunction bluetooth = new OptionalFunctionCatalog().csq(2);
+        Model plain = strings.GetModels()[1];
+        Model withOptions = strings.GetModels()[2];
+        OptionalFunction gps = new OptionalFunctionCatalog().GetByCode(1);
+        OptionalFunction bluetooth = new OptionalFunctionCatalog().GetByCode(2);
 
-        Assert.False(strings.emy(plain, null));
-        Assert.True(strings.emy(withOptions, gps));
-        Assert.False(strings.emy(withOptions, bluetooth));
+        Assert.False(strings.HasGps(plain, null));
+        Assert.True(strings.HasGps(withOptions, gps));
+        Assert.False(strings.HasGps(withOptions, bluetooth));
 
-        Assert.True(strings.aad(plain, true, null));
-        Assert.False(strings.aad(plain, false, null));
-        Assert.True(strings.aad(withOptions, true, bluetooth));
-        Assert.False(strings.aad(withOptions, true, gps));
-        Assert.False(strings.aad(withOptions, false, bluetooth));
+        Assert.True(strings.HasBluetooth(plain, true, null));
+        Assert.False(strings.HasBluetooth(plain, false, null));
+        Assert.True(strings.HasBluetooth(withOptions, true, bluetooth));
+        Assert.False(strings.HasBluetooth(withOptions, true, gps));
+        Assert.False(strings.HasBluetooth(withOptions, false, bluetooth));
     }
 }

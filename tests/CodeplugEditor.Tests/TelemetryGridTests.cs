@@ -25,7 +25,7 @@ public class TelemetryGridTests
         slots[0] = slots[2];
         slots[2] = first;
         slots[0].ucAction = 0;
-        slots[0].strDescription = new ResourceStrings().aad("門口", 34);
+        slots[0].strDescription = new ResourceStrings().ToUnicodeField("門口", 34);
         slots[0].usPulseTime = 2;
         slots[0].ucTargetVio = 1;
     }
@@ -113,7 +113,7 @@ public class TelemetryGridTests
             DBT_TELEMETRY_ELEMENT saved = form.Context.GetTelemetry().Telemetrys[2];
             Assert.Equal(3, saved.ucFeature);
             Assert.Equal(0, saved.ucAction);
-            Assert.Equal("新備註", new ResourceStrings().aad(saved.strDescription));
+            Assert.Equal("新備註", new ResourceStrings().FilterText(saved.strDescription));
             Assert.Equal(3, saved.usPulseTime);
             Assert.Equal(4, saved.ucTargetVio);
             Assert.Equal(255, form.Context.GetTelemetry().Telemetrys[0].ucAction);
@@ -132,7 +132,7 @@ public class TelemetryGridTests
 
             Forms.Call(grid, "OnValidated", EventArgs.Empty);
 
-            Assert.Equal(string.Empty, new ResourceStrings().aad(form.Context.GetTelemetry().Telemetrys[2].strDescription));
+            Assert.Equal(string.Empty, new ResourceStrings().FilterText(form.Context.GetTelemetry().Telemetrys[2].strDescription));
             Assert.Equal(1, form.Context.GetTelemetry().Telemetrys[5].ucAction);
             Assert.Equal(0, form.Context.GetTelemetry().Telemetrys[5].usPulseTime);
         }

@@ -17,21 +17,21 @@ public class TextAndCatalogTests
     [Fact]
     public void NoteRoundTripsThroughItsFieldAndALongerNoteIsCut()
     {
-        byte[] field = strings.aad("備註 note", 34);
+        byte[] field = strings.ToUnicodeField("備註 note", 34);
         Assert.Equal(34, field.Length);
-        Assert.Equal("備註 note", strings.aad(field));
+        Assert.Equal("備註 note", strings.FilterText(field));
 
-        Assert.Equal(new string('x', 17), strings.aad(strings.aad(new string('x', 40), 34)));
+        Assert.Equal(new string('x', 17), strings.FilterText(strings.ToUnicodeField(new string('x', 40), 34)));
     }
 
     [Fact]
     public void PasswordReadsEmptyWhenUnsetAndAsItsCharactersWhenSet()
     {
         byte[] password = new DBT_GENERAL_SET().ucPowerOnPwd;
-        Assert.Equal(string.Empty, strings.aaf(password));
+        Assert.Equal(string.Empty, strings.GetPasswordText(password));
 
         Encoding.ASCII.GetBytes("1234").CopyTo(password, 0);
-        Assert.Equal("1234", strings.aaf(password));
+        Assert.Equal("1234", strings.GetPasswordText(password));
     }
 
     [Fact]
