@@ -4,7 +4,7 @@ partial class ModelSelectionControl
 	/// 必需的设计器变量。
 	/// </summary>
 	private System.ComponentModel.IContainer components = null;
-	private System.Windows.Forms.TableLayoutPanel _lptRab;
+	private System.Windows.Forms.TableLayoutPanel _layoutTable;
 	private System.Windows.Forms.Label _modelLabel;
 	private System.Windows.Forms.Label _regionLabel;
 	private System.Windows.Forms.ComboBox _modelListBox;
@@ -38,7 +38,7 @@ partial class ModelSelectionControl
 	/// </summary>
 	private void InitializeComponent()
 	{
-		this._lptRab = new System.Windows.Forms.TableLayoutPanel();
+		this._layoutTable = new System.Windows.Forms.TableLayoutPanel();
 		this._modelLabel = new System.Windows.Forms.Label();
 		this._regionLabel = new System.Windows.Forms.Label();
 		this._productNameLabel = new System.Windows.Forms.Label();
@@ -50,42 +50,42 @@ partial class ModelSelectionControl
 		this._bluetoothCheckBox = new System.Windows.Forms.CheckBox();
 		this._mPowerCheckBox = new System.Windows.Forms.CheckBox();
 		this._regionListBox = new System.Windows.Forms.ComboBox();
-		this._lptRab.SuspendLayout();
+		this._layoutTable.SuspendLayout();
 		this.SuspendLayout();
 		// 
-		// _lptRab
+		// _layoutTable
 		// 
-		this._lptRab.AutoSize = true;
-		this._lptRab.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-		this._lptRab.ColumnCount = 2;
-		this._lptRab.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-		this._lptRab.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-		this._lptRab.Controls.Add(this._modelLabel, 0, 0);
-		this._lptRab.Controls.Add(this._regionLabel, 0, 2);
-		this._lptRab.Controls.Add(this._modelListBox, 1, 0);
-		this._lptRab.Controls.Add(this._regionListBox, 1, 2);
-		this._lptRab.Controls.Add(this._funcLabel, 0, 3);
-		this._lptRab.Controls.Add(this._bluetoothCheckBox, 1, 5);
-		this._lptRab.Controls.Add(this._gpsCheckBox, 1, 4);
-		this._lptRab.Controls.Add(this._funcList, 1, 3);
-		this._lptRab.Controls.Add(this._productNameLabel, 0, 1);
-		this._lptRab.Controls.Add(this._productNameList, 1, 1);
-		this._lptRab.Controls.Add(this._mPowerCheckBox, 1, 6);
-		this._lptRab.Dock = System.Windows.Forms.DockStyle.Fill;
-		this._lptRab.Location = new System.Drawing.Point(0, 0);
-		this._lptRab.Name = StringDecoder.LookupString(1399863048);
-		this._lptRab.RowCount = 8;
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-		this._lptRab.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-		this._lptRab.Size = new System.Drawing.Size(310, 192);
-		this._lptRab.TabIndex = 3;
+		this._layoutTable.AutoSize = true;
+		this._layoutTable.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+		this._layoutTable.ColumnCount = 2;
+		this._layoutTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+		this._layoutTable.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+		this._layoutTable.Controls.Add(this._modelLabel, 0, 0);
+		this._layoutTable.Controls.Add(this._regionLabel, 0, 2);
+		this._layoutTable.Controls.Add(this._modelListBox, 1, 0);
+		this._layoutTable.Controls.Add(this._regionListBox, 1, 2);
+		this._layoutTable.Controls.Add(this._funcLabel, 0, 3);
+		this._layoutTable.Controls.Add(this._bluetoothCheckBox, 1, 5);
+		this._layoutTable.Controls.Add(this._gpsCheckBox, 1, 4);
+		this._layoutTable.Controls.Add(this._funcList, 1, 3);
+		this._layoutTable.Controls.Add(this._productNameLabel, 0, 1);
+		this._layoutTable.Controls.Add(this._productNameList, 1, 1);
+		this._layoutTable.Controls.Add(this._mPowerCheckBox, 1, 6);
+		this._layoutTable.Dock = System.Windows.Forms.DockStyle.Fill;
+		this._layoutTable.Location = new System.Drawing.Point(0, 0);
+		this._layoutTable.Name = StringDecoder.LookupString(1399863048);
+		this._layoutTable.RowCount = 8;
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+		this._layoutTable.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+		this._layoutTable.Size = new System.Drawing.Size(310, 192);
+		this._layoutTable.TabIndex = 3;
 		// 
 		// _modelLabel
 		// 
@@ -208,12 +208,12 @@ partial class ModelSelectionControl
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.AutoSize = true;
-		this.Controls.Add(this._lptRab);
+		this.Controls.Add(this._layoutTable);
 		this.Name = StringDecoder.LookupString(1399863003);
 		this.Size = new System.Drawing.Size(310, 192);
-		this.Load += new System.EventHandler(this.ControlBox_Load);
-		this._lptRab.ResumeLayout(false);
-		this._lptRab.PerformLayout();
+		this.Load += new System.EventHandler(this.ModelSelectionControl_Load);
+		this._layoutTable.ResumeLayout(false);
+		this._layoutTable.PerformLayout();
 		this.ResumeLayout(false);
 		this.PerformLayout();
 

@@ -23,7 +23,7 @@ public sealed partial class ModelSelectionControl : UserControl
 	public delegate void FrequencySelectionChangedHandler(string modelCode, FrequencyRange freqRange);
 
 	OptionFunctionChangedHandler _handlerSelectedModelChanged;
-	bool _isInitialized;
+	bool _noneFunctionChosen;
 	string _loadingRomPath;
 	FrequencySelectionChangedHandler _selectedModelFreqRangeChanged;
 	Model _selectedModel;
@@ -61,16 +61,9 @@ public sealed partial class ModelSelectionControl : UserControl
 		return GetModifiedROMCode();
 	}
 
-	/// <summary>
-	/// model is always null here, so the result is always the list box's SelectedItem cast to
-	/// Model.
-	/// </summary>
 	public Model GetSelectedModel()
 	{
-		Model model = null;
-		Model model2 = _modelListBox.SelectedItem as Model;
-
-		return (model == null) ? model2 : model;
+		return _modelListBox.SelectedItem as Model;
 	}
 
 	public void SelectModel(Model model)
@@ -119,7 +112,7 @@ public sealed partial class ModelSelectionControl : UserControl
 
 	public int GetOptionBits()
 	{
-		return GetLocaleType();
+		return GetFunctionCode();
 	}
 
 	public OptionalFunction GetOptionalFunction()
@@ -134,7 +127,7 @@ public sealed partial class ModelSelectionControl : UserControl
 			// catalog lookup takes the combined feature bits instead of a preset code.
 			if (option == NoneFunctionCode)
 			{
-				option = GetLocaleType();
+				option = GetFunctionCode();
 			}
 
 			return _optionalFunctionCatalog.GetByCode(option);
@@ -175,7 +168,7 @@ public sealed partial class ModelSelectionControl : UserControl
 	/// Any exception while loading leaves the control partly set up; its message is shown to the
 	/// user.
 	/// </summary>
-	void ControlBox_Load(object sender, EventArgs e)
+	void ModelSelectionControl_Load(object sender, EventArgs e)
 	{
 		try
 		{
@@ -205,7 +198,7 @@ public sealed partial class ModelSelectionControl : UserControl
 
 			// The check boxes start with AutoCheck off, so they can only be changed from code
 			// until the "none" entry is chosen.
-			ChooseOptionFunction(false);
+			SetAutoCheck(false);
 		}
 		catch (Exception ex)
 		{
@@ -307,13 +300,14 @@ public sealed partial class ModelSelectionControl : UserControl
 
 	void FuncList_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		// _isInitialized is set by ChooseNoneFunction; leaving the "none" entry turns AutoCheck
-		// back off, so the check boxes follow the chosen preset and the user cannot toggle them.
-		if (_isInitialized)
+		// _noneFunctionChosen is set by ChooseNoneFunction; leaving the "none" entry turns
+		// AutoCheck back off, so the check boxes follow the chosen preset and the user cannot
+		// toggle them.
+		if (_noneFunctionChosen)
 		{
-			_isInitialized = false;
+			_noneFunctionChosen = false;
 
-			ChooseOptionFunction(false);
+			SetAutoCheck(false);
 		}
 
 		var select = _funcList.SelectedValue;
@@ -359,21 +353,21 @@ public sealed partial class ModelSelectionControl : UserControl
 
 	void ChooseNoneFunction()
 	{
-		_isInitialized = true;
+		_noneFunctionChosen = true;
 
-		ChooseOptionFunction(true);
+		SetAutoCheck(true);
 
 		_gpsCheckBox.Enabled = _bluetoothCheckBox.Enabled = _mPowerCheckBox.Enabled = true;
 
 		_gpsCheckBox.Checked = _bluetoothCheckBox.Checked = _mPowerCheckBox.Checked = false;
 	}
 
-	void ChooseOptionFunction(bool ischecked)
+	void SetAutoCheck(bool autoCheck)
 	{
-		_gpsCheckBox.AutoCheck = ischecked;
+		_gpsCheckBox.AutoCheck = autoCheck;
 
-		_bluetoothCheckBox.AutoCheck = ischecked;
-		_mPowerCheckBox.AutoCheck = ischecked;
+		_bluetoothCheckBox.AutoCheck = autoCheck;
+		_mPowerCheckBox.AutoCheck = autoCheck;
 	}
 
 	void EnableContentChange(bool enabled)
@@ -401,7 +395,7 @@ public sealed partial class ModelSelectionControl : UserControl
 
 			if (model.HasOptionFunction)
 			{
-				int fcode = GetLocaleType();
+				int fcode = GetFunctionCode();
 				string heading = modelCode.Substring(0, modelCode.Length - 1);
 
 				return heading + Encoding.ASCII.GetString(new byte[] {(byte)fcode});
@@ -415,7 +409,7 @@ public sealed partial class ModelSelectionControl : UserControl
 		return null;
 	}
 
-	int GetLocaleType()
+	int GetFunctionCode()
 	{
 		int fcode = 0;
 
