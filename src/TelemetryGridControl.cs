@@ -85,34 +85,34 @@ public sealed class TelemetryGridControl : UserControl
     private void ShowTelemetryElement(DM037_V2.Model.DBT_TELEMETRY_ELEMENT dbt_telemetry_element)
     {
         //ucFeature, 
-        int int_idx = dbt_telemetry_element.ucFeature - 1;
+        int rowIndex = dbt_telemetry_element.ucFeature - 1;
 
         //ucAction 動作
-        DataGridViewComboBoxCell dgcb6_1 = dgvTelemetry.Rows[int_idx].Cells["dgcbc1"] as DataGridViewComboBoxCell;
+        DataGridViewComboBoxCell actionCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcAction"] as DataGridViewComboBoxCell;
 
         // The action is set and applied first. ApplyActionState fills the other cells with
         // defaults and sets their read-only state. The stored values written below then replace
         // those defaults, while the read-only flags stay as the action decided.
-        dgcb6_1.Value = dbt_telemetry_element.ucAction.ToString();
-        ApplyActionState(dbt_telemetry_element.ucAction.ToString(), int_idx);
+        actionCell.Value = dbt_telemetry_element.ucAction.ToString();
+        ApplyActionState(dbt_telemetry_element.ucAction.ToString(), rowIndex);
 
         //備註
-        dgvTelemetry.Rows[int_idx].Cells["dgtbcNote"].Value = resourceStrings.FilterText(dbt_telemetry_element.strDescription);
+        dgvTelemetry.Rows[rowIndex].Cells["dgtbcNote"].Value = resourceStrings.FilterText(dbt_telemetry_element.strDescription);
         //usPulseTime
-        DataGridViewComboBoxCell dgcb6_2 = dgvTelemetry.Rows[int_idx].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
+        DataGridViewComboBoxCell pulseTimeCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
         // Every value is written as a string because the combo value members are matched as text.
-        dgcb6_2.Value = dbt_telemetry_element.usPulseTime.ToString();
+        pulseTimeCell.Value = dbt_telemetry_element.usPulseTime.ToString();
         //usDigitalCall
-        DataGridViewComboBoxCell dgcb6_3 = dgvTelemetry.Rows[int_idx].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
-        dgcb6_3.Value = dbt_telemetry_element.usDigitalCall.ToString();
+        DataGridViewComboBoxCell digitalCallCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
+        digitalCallCell.Value = dbt_telemetry_element.usDigitalCall.ToString();
 
         //ucTargetVio
-        DataGridViewComboBoxCell dgcb6_4 = dgvTelemetry.Rows[int_idx].Cells["dgcbcTargetVio"] as DataGridViewComboBoxCell;
-        dgcb6_4.Value = dbt_telemetry_element.ucTargetVio.ToString();
+        DataGridViewComboBoxCell targetVioCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcTargetVio"] as DataGridViewComboBoxCell;
+        targetVioCell.Value = dbt_telemetry_element.ucTargetVio.ToString();
 
         //ucQuickText
-        DataGridViewComboBoxCell dgcb6_5 = dgvTelemetry.Rows[int_idx].Cells["dgcbcQuickText"] as DataGridViewComboBoxCell;
-        dgcb6_5.Value = dbt_telemetry_element.ucQuickText.ToString();
+        DataGridViewComboBoxCell quickTextCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcQuickText"] as DataGridViewComboBoxCell;
+        quickTextCell.Value = dbt_telemetry_element.ucQuickText.ToString();
     }
     //==============================================================================
     /// <summary>
@@ -144,37 +144,33 @@ public sealed class TelemetryGridControl : UserControl
         DataGridViewComboBoxCell dgcbCell;
         DM037_V2.Model.DBT_TELEMETRY_ELEMENT dbt_telemetry_element;
 
-        dbt_telemetry_element = new DM037_V2.Model.DBT_TELEMETRY_ELEMENT();
-
-        for (int intFeatures = 0; intFeatures < dgvTelemetry.Rows.Count; intFeatures++)
+        for (int rowIndex = 0; rowIndex < dgvTelemetry.Rows.Count; rowIndex++)
         {
             dbt_telemetry_element = new DM037_V2.Model.DBT_TELEMETRY_ELEMENT();
             // ucFeature is rebuilt from the row position, mirroring the ucFeature - 1 used when
             // loading. For example, row 0 saves as feature 1.
-            dbt_telemetry_element.ucFeature = Convert.ToByte(intFeatures + 1);
-            // The action column is looked up by its cell name "dgcbc1", not by the field name
-            // dgcbcAction.
-            dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbc1"] as DataGridViewComboBoxCell;
+            dbt_telemetry_element.ucFeature = Convert.ToByte(rowIndex + 1);
+            dgcbCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcAction"] as DataGridViewComboBoxCell;
             // Combo values are held as decimal strings and parsed back to the byte and ushort
             // fields. A cleared note holds null and saves as empty; a pulse cell that shows "-"
             // (the action has no pulse) saves as 0.
             dbt_telemetry_element.ucAction = (byte)int.Parse(dgcbCell.Value.ToString());
 
-            dbt_telemetry_element.strDescription = resourceStrings.ToUnicodeField(Convert.ToString(dgvTelemetry.Rows[intFeatures].Cells["dgtbcNote"].Value), 34);
-            dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
+            dbt_telemetry_element.strDescription = resourceStrings.ToUnicodeField(Convert.ToString(dgvTelemetry.Rows[rowIndex].Cells["dgtbcNote"].Value), 34);
+            dgcbCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
             dbt_telemetry_element.usPulseTime = dgcbCell.Value.ToString() == "-" ? (ushort)0 : Convert.ToUInt16(dgcbCell.Value.ToString());
-            dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
+            dgcbCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
             dbt_telemetry_element.usDigitalCall = Convert.ToUInt16(dgcbCell.Value.ToString());
-            dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcTargetVio"] as DataGridViewComboBoxCell;
+            dgcbCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcTargetVio"] as DataGridViewComboBoxCell;
             dbt_telemetry_element.ucTargetVio = (byte)int.Parse(dgcbCell.Value.ToString());
-            dgcbCell = dgvTelemetry.Rows[intFeatures].Cells["dgcbcQuickText"] as DataGridViewComboBoxCell;
+            dgcbCell = dgvTelemetry.Rows[rowIndex].Cells["dgcbcQuickText"] as DataGridViewComboBoxCell;
             dbt_telemetry_element.ucQuickText = (byte)int.Parse(dgcbCell.Value.ToString());
             // Every saved element gets a new two-byte reserve block.
             dbt_telemetry_element.ucReserve = new byte[2];
 
             // Elements are replaced by index, so Telemetrys must already hold at least as many
             // entries as the grid has rows.
-            telemetry.Telemetrys[intFeatures] = dbt_telemetry_element;
+            telemetry.Telemetrys[rowIndex] = dbt_telemetry_element;
         }
 
         ((MainForm)this.ParentForm).Context.SetTelemetry(telemetry);
@@ -208,11 +204,11 @@ public sealed class TelemetryGridControl : UserControl
     /// <param name="intIdx"></param>
     private void BindActionCombo(int intIdx)
     {
-        DataGridViewComboBoxCell dgcb6_1 = dgvTelemetry.Rows[intIdx].Cells["dgcbc1"] as DataGridViewComboBoxCell;
-        dgcb6_1.DisplayMember = VDataMessage.Text;
-        dgcb6_1.ValueMember = VDataMessage.Value;
+        DataGridViewComboBoxCell actionCell = dgvTelemetry.Rows[intIdx].Cells["dgcbcAction"] as DataGridViewComboBoxCell;
+        actionCell.DisplayMember = VDataMessage.Text;
+        actionCell.ValueMember = VDataMessage.Value;
         // The feature number passed here is the same one that SaveTelemetry writes as ucFeature.
-        dgcb6_1.DataSource = listItemSource.GetActionItems(Convert.ToByte(intIdx + 1));
+        actionCell.DataSource = listItemSource.GetActionItems(Convert.ToByte(intIdx + 1));
     }
     //==============================================================================
     /// <summary>
@@ -221,10 +217,10 @@ public sealed class TelemetryGridControl : UserControl
     /// <param name="intIdx"></param>
     private void BindPulseTimeCombo(int intIdx)
     {
-        DataGridViewComboBoxCell dgcb6_2 = dgvTelemetry.Rows[intIdx].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
-        dgcb6_2.DisplayMember = VDataMessage.Text;
-        dgcb6_2.ValueMember = VDataMessage.Value;
-        dgcb6_2.DataSource = listItemSource.GetPulseTimeItems();
+        DataGridViewComboBoxCell pulseTimeCell = dgvTelemetry.Rows[intIdx].Cells["dgcbcPulseTime"] as DataGridViewComboBoxCell;
+        pulseTimeCell.DisplayMember = VDataMessage.Text;
+        pulseTimeCell.ValueMember = VDataMessage.Value;
+        pulseTimeCell.DataSource = listItemSource.GetPulseTimeItems();
     }
     //==============================================================================
     /// <summary>
@@ -233,10 +229,10 @@ public sealed class TelemetryGridControl : UserControl
     /// <param name="intIdx"></param>
     private void BindDigitalCallCombo(int intIdx)
     {
-        DataGridViewComboBoxCell dgcb6_3 = dgvTelemetry.Rows[intIdx].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
-        dgcb6_3.DisplayMember = VDataMessage.Text;
-        dgcb6_3.ValueMember = VDataMessage.Value;
-        dgcb6_3.DataSource = listItemSource.GetContactItems(((MainForm)this.ParentForm).Context);
+        DataGridViewComboBoxCell digitalCallCell = dgvTelemetry.Rows[intIdx].Cells["dgcbcDigitalCall"] as DataGridViewComboBoxCell;
+        digitalCallCell.DisplayMember = VDataMessage.Text;
+        digitalCallCell.ValueMember = VDataMessage.Value;
+        digitalCallCell.DataSource = listItemSource.GetContactItems(((MainForm)this.ParentForm).Context);
     }
     //==============================================================================
     /// <summary>
@@ -245,10 +241,10 @@ public sealed class TelemetryGridControl : UserControl
     /// <param name="intIdx"></param>
     private void BindTargetVioCombo(int intIdx)
     {
-        DataGridViewComboBoxCell dgcb6_4 = dgvTelemetry.Rows[intIdx].Cells["dgcbcTargetVio"] as DataGridViewComboBoxCell;
-        dgcb6_4.DisplayMember = VDataMessage.Text;
-        dgcb6_4.ValueMember = VDataMessage.Value;
-        dgcb6_4.DataSource = listItemSource.GetDefaultItems();
+        DataGridViewComboBoxCell targetVioCell = dgvTelemetry.Rows[intIdx].Cells["dgcbcTargetVio"] as DataGridViewComboBoxCell;
+        targetVioCell.DisplayMember = VDataMessage.Text;
+        targetVioCell.ValueMember = VDataMessage.Value;
+        targetVioCell.DataSource = listItemSource.GetDefaultItems();
     }
     //==============================================================================
     /// <summary>
@@ -257,10 +253,10 @@ public sealed class TelemetryGridControl : UserControl
     /// <param name="intIdx"></param>
     private void BindQuickTextCombo(int intIdx)
     {
-        DataGridViewComboBoxCell dgcb6_5 = dgvTelemetry.Rows[intIdx].Cells["dgcbcQuickText"] as DataGridViewComboBoxCell;
-        dgcb6_5.DisplayMember = VDataMessage.Text;
-        dgcb6_5.ValueMember = VDataMessage.Value;
-        dgcb6_5.DataSource = listItemSource.GetPresetSmsItems(((MainForm)this.ParentForm).Context);
+        DataGridViewComboBoxCell quickTextCell = dgvTelemetry.Rows[intIdx].Cells["dgcbcQuickText"] as DataGridViewComboBoxCell;
+        quickTextCell.DisplayMember = VDataMessage.Text;
+        quickTextCell.ValueMember = VDataMessage.Value;
+        quickTextCell.DataSource = listItemSource.GetPresetSmsItems(((MainForm)this.ParentForm).Context);
     }
     //==============================================================================
     private void dgvTelemetry_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -293,7 +289,7 @@ public sealed class TelemetryGridControl : UserControl
     private void ActionCombo_SelectionChangeCommitted(object sender, EventArgs e)
     {
         int rowIndex;
-        string str;
+        string action;
 
         // Column 1 is the action column because of the order in Columns.AddRange. Reordering the
         // columns changes which cell triggers this.
@@ -315,8 +311,8 @@ public sealed class TelemetryGridControl : UserControl
                 // is applied in that case.
                 if (cbx.SelectedValue != null)
                 {
-                    str = cbx.SelectedValue.ToString();
-                    ApplyActionState(str, rowIndex);
+                    action = cbx.SelectedValue.ToString();
+                    ApplyActionState(action, rowIndex);
                 }
             } 
         }
@@ -326,12 +322,12 @@ public sealed class TelemetryGridControl : UserControl
     /// <summary>
     /// cell動作改變的事件
     /// </summary>
-    /// <param name="str"></param>
+    /// <param name="action"></param>
     /// <param name="idx"></param>
-    private void ApplyActionState(string str, int idx)
+    private void ApplyActionState(string action, int idx)
     {
         //動作:絕對綜合
-        if (str == 255.ToString())
+        if (action == 255.ToString())
         {
             //脈衝時間
             dgvTelemetry.Rows[idx].Cells["dgcbcPulseTime"].Value = "-";
@@ -358,12 +354,12 @@ public sealed class TelemetryGridControl : UserControl
 
         // In this group only the first action keeps pulse time editable. Digital call, target and
         // quick text are forced to placeholders and locked.
-        if (str == StringDecoder.LookupString(1399880645)
-            || str == StringDecoder.LookupString(1399875958)
-            || str == StringDecoder.LookupString(1399875854))
+        if (action == StringDecoder.LookupString(1399880645)
+            || action == StringDecoder.LookupString(1399875958)
+            || action == StringDecoder.LookupString(1399875854))
         {
             //脈衝時間
-            if (str == StringDecoder.LookupString(1399880645))
+            if (action == StringDecoder.LookupString(1399880645))
             {
                 dgvTelemetry.Rows[idx].Cells["dgcbcPulseTime"].ReadOnly = false;
             }
@@ -388,7 +384,7 @@ public sealed class TelemetryGridControl : UserControl
         }
 
         //DTMF
-        if (str == StringDecoder.LookupString(1399876029))
+        if (action == StringDecoder.LookupString(1399876029))
         {
             //脈衝時間
             dgvTelemetry.Rows[idx].Cells["dgcbcPulseTime"].Value = "-";
@@ -421,9 +417,9 @@ public sealed class TelemetryGridControl : UserControl
         dgvTelemetry.Rows[idx].Cells["dgcbcDigitalCall"].ReadOnly = false;
 
         //目標設定
-        if (str == StringDecoder.LookupString(1399857323)
-            || str == StringDecoder.LookupString(1399857315)
-            || str == StringDecoder.LookupString(1399880653))
+        if (action == StringDecoder.LookupString(1399857323)
+            || action == StringDecoder.LookupString(1399857315)
+            || action == StringDecoder.LookupString(1399880653))
         {
             // These three actions lock the target at 255. Every other action in this branch leaves
             // the target editable and keeps its current value.
@@ -436,7 +432,7 @@ public sealed class TelemetryGridControl : UserControl
         }
 
         //快捷簡語
-        if (str != StringDecoder.LookupString(1399880653))
+        if (action != StringDecoder.LookupString(1399880653))
         {
             // Quick text is editable for a single action only. For all others it is reset to 255
             // and locked.
@@ -509,7 +505,7 @@ public sealed class TelemetryGridControl : UserControl
         // dgcbcAction
         // 
         this.dgcbcAction.HeaderText = StringDecoder.LookupString(1399890229);
-        this.dgcbcAction.Name = "dgcbc1";
+        this.dgcbcAction.Name = "dgcbcAction";
         this.dgcbcAction.Resizable = DataGridViewTriState.True;
         this.dgcbcAction.SortMode = DataGridViewColumnSortMode.Automatic;
         // 

@@ -41,7 +41,7 @@ public class TelemetryGridTests
     /// </summary>
     static void ChooseAction(DataGridView table, int row, string key)
     {
-        table.CurrentCell = Cell(table, row, "dgcbc1");
+        table.CurrentCell = Cell(table, row, "dgcbcAction");
         table.BeginEdit(true);
         ComboBox box = (ComboBox)table.EditingControl;
         box.SelectedValue = key;
@@ -59,7 +59,7 @@ public class TelemetryGridTests
             DataGridView table = ShowGrid(form, out grid);
 
             Assert.Equal(9, table.Rows.Count);
-            Assert.Equal("0", Cell(table, 2, "dgcbc1").Value);
+            Assert.Equal("0", Cell(table, 2, "dgcbcAction").Value);
             Assert.Equal("門口", Cell(table, 2, "dgtbcNote").Value);
             Assert.Equal("2", Cell(table, 2, "dgcbcPulseTime").Value);
             Assert.True(Cell(table, 2, "dgcbcPulseTime").ReadOnly);
@@ -67,7 +67,7 @@ public class TelemetryGridTests
             Assert.Equal("1", Cell(table, 2, "dgcbcTargetVio").Value);
             Assert.False(Cell(table, 2, "dgcbcTargetVio").ReadOnly);
 
-            Assert.Equal("255", Cell(table, 0, "dgcbc1").Value);
+            Assert.Equal("255", Cell(table, 0, "dgcbcAction").Value);
             Assert.True(Cell(table, 0, "dgcbcDigitalCall").ReadOnly);
             Assert.True(Cell(table, 0, "dgcbcTargetVio").ReadOnly);
             Assert.Equal(Color.Gray, Cell(table, 0, "dgcbcQuickText").Style.BackColor);
