@@ -5,10 +5,10 @@
 /// </summary>
 public sealed class ContactCallerTracker
 {
-    public void GetBuildVersion(uint callerId, ref int version, ref int subVersion, byte hightVer)
+    public void GetBuildVersion(uint callerId, ref int version, ref int subVersion, byte hardwareVersion)
     {
         int topByte = (int)(callerId >> 24);
-        if (hightVer >= 2)
+        if (hardwareVersion >= 2)
         {
             version = topByte >> 4;
             subVersion = topByte & 0x0F;

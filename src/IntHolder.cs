@@ -6,10 +6,7 @@ internal sealed class IntHolder
     private int value;
     public int GetValue()
     {
-        IntHolder holder = this;
-        int result = holder.value;
-
-        return result;
+        return value;
     }
 
     public void SetValue(int newValue)
